@@ -127,7 +127,7 @@ public class SSTouchScript : MonoBehaviour {
 			}
 			else if(skus[pp].productId.Equals("cts_unlock_second_level"))
 			{
-				Utils.unlock2ndLevel();
+				GameManager.unlock2ndLevel();
 			}
 			else if(skus[pp].productId.Equals("scu_unlock_forth_level"))
 			{
@@ -135,7 +135,7 @@ public class SSTouchScript : MonoBehaviour {
 			}
 			else if(skus[pp].productId.Equals("cts_removeads"))
 			{
-				Utils.removeads();
+				GameManager.removeads();
 			}
 		}
 	}
@@ -160,7 +160,7 @@ public class SSTouchScript : MonoBehaviour {
 		}
 		else if(purchase.productId.Equals("cts_unlock_second_level"))
 		{
-			Utils.unlock2ndLevel();
+			GameManager.unlock2ndLevel();
 		}
 		else if(purchase.productId.Equals("scu_unlock_forth_level"))
 		{
@@ -168,7 +168,7 @@ public class SSTouchScript : MonoBehaviour {
 		}
 		else if(purchase.productId.Equals("cts_removeads"))
 		{
-			Utils.removeads();
+			GameManager.removeads();
 		}
 	}
 	
