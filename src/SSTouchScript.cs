@@ -119,21 +119,21 @@ public class SSTouchScript : MonoBehaviour {
 	void queryInventorySucceededEvent( System.Collections.Generic.List<GooglePurchase> purchases, System.Collections.Generic.List<GoogleSkuInfo> skus )
 	{
 		Debug.Log( string.Format("**** queryInventorySucceededEvent. total purchases: {0}, total skus: {1}", purchases.Count, skus.Count ));
-		for(int pp=0;pp<skus.Count;pp++) {
-			Debug.Log("Sku name-->"+skus[pp].productId);
-			if(skus[pp].productId.Equals("scu_unlock_all"))
+		for(int pp=0;pp<purchases.Count;pp++) {
+			Debug.Log("Sku name-->"+purchases[pp].productId);
+			if(purchases[pp].productId.Equals("scu_unlock_all"))
 			{
 				Utils.unlockAll();
 			}
-			else if(skus[pp].productId.Equals("cts_unlock_second_level"))
+			else if(purchases[pp].productId.Equals("cts_unlock_second_level"))
 			{
 				GameManager.unlock2ndLevel();
 			}
-			else if(skus[pp].productId.Equals("scu_unlock_forth_level"))
+			else if(purchases[pp].productId.Equals("scu_unlock_forth_level"))
 			{
 				Utils.unlock4thLevel();
 			}
-			else if(skus[pp].productId.Equals("cts_removeads"))
+			else if(purchases[pp].productId.Equals("cts_removeads"))
 			{
 				GameManager.removeads();
 			}

@@ -25,8 +25,11 @@ public abstract class GameTest {
 		return g;
 	}
 
+	// A placeholder sprite showing the sprite of its own name.
 	protected static tk2dSprite Spr(string name, float x = 0, float y = 0, string tag = "Untagged") {
-		return Obj(name, x, y, tag).AddComponent<tk2dSprite>();
+		tk2dSprite sprite = Obj(name, x, y, tag).AddComponent<tk2dSprite>();
+		sprite.SetSprite(sprite.Collection.GetSpriteIdByName(name));
+		return sprite;
 	}
 
 	protected static T Add<T>(string name, float x = 0, float y = 0) where T : Component {

@@ -27,12 +27,17 @@ namespace UnityEngine {
 		}
 
 		// Calls the method of that name, public or not; one that returns IEnumerator runs as a
-		// coroutine of its behaviour.
+		// coroutine of its behaviour. As in Unity, a script's exception is printed and the frame
+		// goes on.
 		internal static bool Call(MonoBehaviour behaviour, string name, params object[] args) {
 			foreach (MethodInfo method in behaviour.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) {
 				if (method.Name != name || method.GetParameters().Length != args.Length) continue;
-				IEnumerator routine = method.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, args, null) as IEnumerator;
-				if (routine != null) StartCoroutine(behaviour, routine);
+				try {
+					IEnumerator routine = method.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, args, null) as IEnumerator;
+					if (routine != null) StartCoroutine(behaviour, routine);
+				} catch (Exception e) {
+					Console.WriteLine(e);
+				}
 				return true;
 			}
 			return false;
@@ -45,7 +50,12 @@ namespace UnityEngine {
 
 		static void Step(Routine routine) {
 			routines.Remove(routine);
-			if (!routine.body.MoveNext()) return;
+			try {
+				if (!routine.body.MoveNext()) return;
+			} catch (Exception e) {
+				Console.WriteLine(e);
+				return;
+			}
 			WaitForSeconds wait = routine.body.Current as WaitForSeconds;
 			routine.until = wait != null ? Time.time + wait.seconds : 0;
 			routine.frame = frame;
