@@ -22,6 +22,13 @@ public class StickerScene : MonoBehaviour {
 		GameManager.Instance.isStickerDialogClicked=true;
 	}
 
+	void onPatch(int i)
+	{
+		DressupDialogScene.itemPosition(GameObject.Find("patch"+i));
+		GameManager.Instance.s_DialogObjectName="patches";
+		GameManager.Instance.b_IsDialogClicked=true;
+	}
+
 
 	void onNext()
 	{
