@@ -57,7 +57,7 @@ public class DecorTests : GameTest {
 		StickerDialogScene picker = Picker<StickerDialogScene>();
 		scene.SendMessage("onBtn");
 		Player.Run(0.1f);
-		Assert.Equal(new Vector3(1.6292669f, -1.1966773f).ToString(), GameObject.Find("item14").transform.position.ToString());
+		Near(1.6292669f, -1.1966773f, GameObject.Find("item14").transform.position);
 		Tap(GameObject.Find("item7"));
 		Player.Run(0.1f);
 		Assert.Equal(0, picker.transform.childCount);
@@ -69,7 +69,7 @@ public class DecorTests : GameTest {
 		Assert.Equal("item7", sticker.transform.parent.name);
 		DragTo(sticker.gameObject, 1, 1);
 		Player.Release();
-		Assert.Equal(new Vector3(1, 1).ToString(), sticker.transform.position.ToString());
+		Near(1, 1, sticker.transform.position);
 	}
 
 	[Fact]
@@ -92,7 +92,7 @@ public class DecorTests : GameTest {
 		Player.Run(0.1f);
 		Assert.Null(GameObject.Find("tools2"));
 		Assert.Equal(17, picker.transform.childCount);
-		Assert.Equal(new Vector3(3.329267f, -4.066773f).ToString(), GameObject.Find("15_03").transform.position.ToString());
+		Near(3.329267f, -4.066773f, GameObject.Find("15_03").transform.position);
 		Tap(GameObject.Find("4_03"));
 		Player.Run(0.1f);
 		tk2dSprite patch = GameObject.Find("patch2").GetComponent<tk2dSprite>();

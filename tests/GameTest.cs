@@ -56,6 +56,11 @@ public abstract class GameTest {
 		for (int i = 1; i <= steps; i++) Player.Drag(from + (to - from) * ((float)i / steps));
 	}
 
+	protected static void Near(float x, float y, Vector3 actual) {
+		Assert.InRange(actual.x, x - 0.001f, x + 0.001f);
+		Assert.InRange(actual.y, y - 0.001f, y + 0.001f);
+	}
+
 	protected static bool Shows(tk2dSprite sprite, string name) {
 		return sprite.spriteId == sprite.Collection.GetSpriteIdByName(name);
 	}
@@ -64,5 +69,14 @@ public abstract class GameTest {
 	protected static void Raise(string billingEvent, params object[] args) {
 		Delegate handlers = (Delegate)typeof(GoogleIABManager).GetField(billingEvent, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 		handlers.DynamicInvoke(args);
+	}
+}
+
+// A target object's behaviour that counts the action messages it receives.
+public class Receiver : MonoBehaviour {
+	public int received;
+
+	void done() {
+		received++;
 	}
 }

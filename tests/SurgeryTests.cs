@@ -195,7 +195,7 @@ public class SurgeryTests : GameTest {
 		DragTo(sterilizer.gameObject, 0, -2);
 		Assert.True(Shows(sterilizer, "tool"));
 		Assert.Equal(20, sterilizer.SortingOrder);
-		Assert.Equal(new Vector3(0, -2).ToString(), sterilizer.transform.position.ToString());
+		Near(0, -2, sterilizer.transform.position);
 		Assert.True(GameObject.Find("spraySound").audio.isPlaying && GameObject.Find("st").particleSystem.isPlaying);
 		Player.Release();
 		Assert.True(Shows(sterilizer, "bare-tool_0005_Group-4"));
