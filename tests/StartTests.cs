@@ -40,11 +40,13 @@ public class StartTests : GameTest {
 		Assert.False(PlayerPrefsX.GetBool("CHECK_FUN_5_LOCKED"));
 		Assert.True(PlayerPrefsX.GetBool("CHECK_FUN_6_LOCKED") && PlayerPrefsX.GetBool("CHECK_FUN_10_LOCKED"));
 		Assert.True(PlayerPrefsX.GetBool("seconed_level_lock") && PlayerPrefsX.GetBool("forth_level_lock") && PlayerPrefsX.GetBool("removeads"));
-		Utils.unlockAll();
+		GameManager.unlock2ndLevel();
+		GameManager.removeads();
 		Player.Reset();
 		Launch();
 		Player.Run(0.1f);
-		Assert.False(PlayerPrefsX.GetBool("CHECK_FUN_6_LOCKED") || PlayerPrefsX.GetBool("seconed_level_lock") || PlayerPrefsX.GetBool("removeads"));
+		Assert.False(PlayerPrefsX.GetBool("seconed_level_lock") || PlayerPrefsX.GetBool("removeads"));
+		Assert.True(PlayerPrefsX.GetBool("CHECK_FUN_6_LOCKED"));
 	}
 
 	[Fact]
