@@ -40,9 +40,14 @@ public class iTween : MonoBehaviour {
 	}
 
 	public static void Stop(GameObject target) {
+		Stop(target, null);
+	}
+
+	// Stops the object's tweens of that kind, or all of them, at once.
+	static void Stop(GameObject target, string type) {
 		foreach (Component c in target.components) {
 			iTween tween = c as iTween;
-			if (tween != null) {
+			if (tween != null && (type == null || tween.type == type)) {
 				tween.enabled = false;
 				Destroy(tween);
 			}
@@ -51,13 +56,7 @@ public class iTween : MonoBehaviour {
 
 	// A new tween replaces one of the same kind on that object; "speed" wins over "time".
 	static void Tween(GameObject target, string type, Hashtable args) {
-		foreach (Component c in target.components) {
-			iTween old = c as iTween;
-			if (old != null && old.type == type) {
-				old.enabled = false;
-				Destroy(old);
-			}
-		}
+		Stop(target, type);
 		iTween tween = target.AddComponent<iTween>();
 		tween.type = type;
 		tween.from = tween.Value();

@@ -37,7 +37,7 @@ public class DecorTests : GameTest {
 		GameManager.Instance.moldSelected = 2;
 		StickerDialogScene picker = Picker<StickerDialogScene>();
 		Player.Run(0.1f);
-		Assert.True(Shows(GameObject.Find("foot1").GetComponent<tk2dSprite>(), "foot2"));
+		Assert.True(Shows(Sprite("foot1"), "foot2"));
 		scene.SendMessage("onBtn");
 		Player.Run(0.1f);
 		Assert.Equal(17, picker.transform.childCount);
@@ -63,7 +63,7 @@ public class DecorTests : GameTest {
 		Assert.Equal(0, picker.transform.childCount);
 		Assert.NotNull(GameObject.Find("button"));
 		Assert.True(GameObject.Find("stars").particleSystem.isPlaying && GameObject.Find("Sparkles").audio.isPlaying);
-		tk2dSprite sticker = GameObject.Find("stck").GetComponent<tk2dSprite>();
+		tk2dSprite sticker = Sprite("stck");
 		Assert.True(Shows(sticker, "item7"));
 		Assert.Equal(16, sticker.SortingOrder);
 		Assert.Equal("item7", sticker.transform.parent.name);
@@ -95,7 +95,7 @@ public class DecorTests : GameTest {
 		Near(3.329267f, -4.066773f, GameObject.Find("15_03").transform.position);
 		Tap(GameObject.Find("4_03"));
 		Player.Run(0.1f);
-		tk2dSprite patch = GameObject.Find("patch2").GetComponent<tk2dSprite>();
+		tk2dSprite patch = Sprite("patch2");
 		Assert.True(Shows(patch, "4_03"));
 		Assert.False(GameManager.Instance.isPatch2);
 		Assert.Equal(patch.transform.position, GameObject.Find("stars").transform.position);
@@ -113,7 +113,7 @@ public class DecorTests : GameTest {
 		Tap(GameObject.Find("crossDialog"));
 		Player.Run(0.1f);
 		Assert.Equal(0, picker.transform.childCount);
-		Assert.True(Shows(GameObject.Find("patch1").GetComponent<tk2dSprite>(), "patch1"));
+		Assert.True(Shows(Sprite("patch1"), "patch1"));
 		Assert.NotNull(GameObject.Find("tools2"));
 	}
 

@@ -61,6 +61,10 @@ public abstract class GameTest {
 		Assert.InRange(actual.y, y - 0.001f, y + 0.001f);
 	}
 
+	protected static tk2dSprite Sprite(string name) {
+		return GameObject.Find(name).GetComponent<tk2dSprite>();
+	}
+
 	protected static bool Shows(tk2dSprite sprite, string name) {
 		return sprite.spriteId == sprite.Collection.GetSpriteIdByName(name);
 	}

@@ -30,7 +30,7 @@ public class PiecesTests : GameTest {
 	}
 
 	static float Alpha(string sprite) {
-		return GameObject.Find(sprite).GetComponent<tk2dSprite>().color.a;
+		return Sprite(sprite).color.a;
 	}
 
 	static void Rub(int times, float x, float y) {
@@ -60,7 +60,7 @@ public class PiecesTests : GameTest {
 	[Fact]
 	public void DragAlphaINFadesTheSpriteInInsideItsAreaThenStarsAndTheAction() {
 		Rubbing(Piece<DragAlphaIN>("tool", -2), Spr("sticker"));
-		GameObject.Find("sticker").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
+		Sprite("sticker").color = new Color(1, 1, 1, 0);
 		Player.Press(At(-2, 0));
 		Rub(10, 2, 0);
 		Assert.Equal(0, Alpha("sticker"));

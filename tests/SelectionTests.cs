@@ -86,7 +86,7 @@ public class SelectionTests : GameTest {
 		for (int i = 1; i <= 5; i++) Spr("toe" + i, i, 5);
 		GameObject toes = Add<ToeSelection>("toes").gameObject;
 		Player.Run(2);
-		Assert.True(Shows(GameObject.Find("toe3").GetComponent<tk2dSprite>(), "screen_2_img_ pink character3"));
+		Assert.True(Shows(Sprite("toe3"), "screen_2_img_ pink character3"));
 		Assert.Equal(-1.149495f, GameObject.Find("toe1").transform.position.y);
 		Assert.Equal(1.062233f, GameObject.Find("toe5").transform.position.y);
 		toes.SendMessage("btnEvents", 4);
@@ -100,7 +100,7 @@ public class SelectionTests : GameTest {
 		for (int i = 1; i <= 5; i++) Spr("toe" + i);
 		Add<ToeSelection>("toes");
 		Player.Run(0.1f);
-		Assert.False(Shows(GameObject.Find("toe1").GetComponent<tk2dSprite>(), "screen_2_img_ pink character1"));
+		Assert.False(Shows(Sprite("toe1"), "screen_2_img_ pink character1"));
 		Player.Key(KeyCode.Escape);
 		Assert.Equal(2, Application.loadedLevel);
 	}

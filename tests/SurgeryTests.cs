@@ -89,10 +89,6 @@ public class SurgeryTests : GameTest {
 		cleaner.sendObj = true;
 	}
 
-	static tk2dSprite Sprite(string name) {
-		return GameObject.Find(name).GetComponent<tk2dSprite>();
-	}
-
 	static Vector3 Position(string name) {
 		return GameObject.Find(name).transform.position;
 	}
