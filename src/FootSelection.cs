@@ -6,6 +6,7 @@ public class FootSelection : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if (!PlayerPrefsX.GetBool ("seconed_level_lock", true)) {
+			once = true;
 			GameObject.Find("lock").SetActive(false);		//hides the lock when the second level is unlocked
 		}
 		if (PlayerPrefsX.GetBool ("removeads", true)) {

@@ -62,6 +62,7 @@ public class SelectionTests : GameTest {
 		FootScene();
 		Player.Run(1 / 30f);
 		Assert.Null(GameObject.Find("lock"));
+		Assert.DoesNotContain("Exception", log.ToString());
 		Assert.DoesNotContain("Interstitial", log.ToString());
 		Player.Reset();
 		PlayerPrefs.DeleteAll();
