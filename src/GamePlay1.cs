@@ -184,7 +184,7 @@ public class GamePlay1 : MonoBehaviour {
 									{
 										if(!objPlaced)
 										{
-											Obj.tag = "" + (i+1);
+											Obj.tag = "" + (i+2);
 											Obj.transform.parent = GameObject.Find("tray").transform;
 											Obj.transform.position = GameObject.Find("placePoint").transform.position;
 											isChange = false;

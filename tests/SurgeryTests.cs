@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -231,19 +232,24 @@ public class SurgeryTests : GameTest {
 	}
 
 	[Fact]
-	public void TweezerPicksANailAndDropsItOnTheTray() {
+	public void TweezerPicksANailAndDropsItOnTheTrayOnce() {
 		OpenToolBox();
-		Use("twizer", "nail2");
+		Use("twizer", "nail1");
 		Player.Run(0.6f);
-		Assert.Equal(Position("twizerRect"), Position("nail2"));
+		Assert.Equal(Position("twizerRect"), Position("nail1"));
 		Assert.Equal(2.75f, Position("tray").x);
 		Player.Drag(At(2.35f, -1.5f));
 		Player.Release();
 		Player.Run(0.6f);
 		Assert.Equal(6.180494f, Position("tray").x);
-		Assert.Equal(Position("placePoint"), Position("nail2"));
-		Assert.Equal(0, Sprite("nail2").color.a);
+		Assert.Equal(Position("placePoint"), Position("nail1"));
+		Assert.Equal(0, Sprite("nail1").color.a);
 		Assert.Equal(Position("tp3"), Position("twizer"));
+		DragTo(GameObject.Find("twizer"), -1.4f, 0.5f);
+		Player.Run(0.6f);
+		Assert.Equal(6.180494f, Position("tray").x);
+		Assert.Equal(Position("placePoint"), Position("nail1"));
+		Assert.Equal(1, typeof(GamePlay1).GetField("tweezerObjDone", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game.GetComponent<GamePlay1>()));
 	}
 
 	[Fact]
