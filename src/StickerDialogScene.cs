@@ -50,6 +50,7 @@ public class StickerDialogScene : MonoBehaviour {
 		if (GameManager.Instance.isStickerDialogClicked) {
 		
 			GameManager.Instance.isStickerDialogClicked=false;
+			GameManager.Instance.buttonsStickers.SetActive(false);
 			loadDialog ();
 				}
 	}

@@ -58,6 +58,7 @@ public class DecorTests : GameTest {
 		scene.SendMessage("onBtn");
 		Player.Run(0.1f);
 		Near(1.6292669f, -1.1966773f, GameObject.Find("item14").transform.position);
+		Assert.Null(GameObject.Find("button"));
 		Tap(GameObject.Find("item7"));
 		Player.Run(0.1f);
 		Assert.Equal(0, picker.transform.childCount);
