@@ -36,6 +36,10 @@ public class DragToy : MonoBehaviour {
 	/// the object keeps its grab point instead of jumping its centre under the finger.
 	/// </summary>
 	private Vector3 offset;
+	/// <summary>
+	/// The children a red toy detaches on press, put back under it on release.
+	/// </summary>
+	private Transform[] detached;
 	
 	
 	void OnMouseDown()
@@ -126,8 +130,10 @@ public class DragToy : MonoBehaviour {
 									if (null != tToy16 && transform.name == tToy16.transform.name) {
 											// Stops any running tween on the object, then detaches
 											// its children so they stay where they are while the
-											// body is dragged; nothing reattaches them on release.
+											// body is dragged; OnMouseUp puts them back.
 											iTween.Stop (gameObject);
+											detached = new Transform[transform.childCount];
+											for (int c = 0; c < detached.Length; c++) detached[c] = transform.GetChild (c);
 											transform.DetachChildren ();
 											transform.renderer.sortingOrder = 23;
 											transform.localScale = new Vector2 (0.7f, 0.7f);
@@ -195,6 +201,7 @@ public class DragToy : MonoBehaviour {
 											// 1, below the 10 used by the other families.
 											transform.localScale = new Vector2 (1f, 1f);
 											transform.renderer.sortingOrder = 1;
+											foreach (Transform child in detached) child.parent = transform;
 									}
 		}
 		

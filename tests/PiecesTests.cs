@@ -208,6 +208,11 @@ public class PiecesTests : GameTest {
 		Player.Release();
 		Player.Run(1);
 		Assert.True(loose.transform.localScale.x == 1 && loose.renderer.sortingOrder == 1 && loose.transform.position.x == 0);
+		DragToy reveal2 = Piece<DragToy>("btoyy2", -1, 2);
+		reveal2.tag = "1";
+		Player.Press(At(reveal2.gameObject));
+		Player.Release();
+		Assert.Equal(0, Alpha("rToy2a"));
 
 		Player.Press(At(glass.gameObject));
 		Assert.False(glass.GetComponent<tk2dSpriteAnimator>().Playing);
