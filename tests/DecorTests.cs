@@ -123,6 +123,7 @@ public class DecorTests : GameTest {
 		string file = Path.Combine(Application.persistentDataPath, "screenshot.png");
 		File.Delete(file);
 		FSCMainScript share = Share();
+		Assert.Same(share, FSCMainScript.Instance);
 		share.CaptureButtonUp();
 		Assert.Null(GameObject.Find("buttons"));
 		Assert.Contains("NativeHelper.showProgressDialog()", log.ToString());

@@ -24,6 +24,12 @@ namespace UnityEngine {
 			if (!IsNull(o)) Engine.destroyQueue.Add(o);
 		}
 
+		// The first active object's component of that type.
+		public static Object FindObjectOfType(Type type) {
+			GameObject g = Engine.objects.Find(o => o.active && o.components.Exists(type.IsInstanceOfType));
+			return g == null ? null : g.components.Find(type.IsInstanceOfType);
+		}
+
 		public static void DontDestroyOnLoad(Object target) {
 			((GameObject)target).keep = true;
 		}
