@@ -849,13 +849,13 @@ public class DragAlphaDECMultiHalf : MonoBehaviour {
 		
 		if(spr8 != null){
 		
-			if(transform.position.x > spr8.transform.position.x + (spr8.GetBounds().min.x/2) 
+			if(rectSpr.transform.position.x > spr8.transform.position.x + (spr8.GetBounds().min.x/2) 
 			    &&
-		    	transform.position.y > spr8.transform.position.y + (spr8.GetBounds().min.y/2)
+		    	rectSpr.transform.position.y > spr8.transform.position.y + (spr8.GetBounds().min.y/2)
 		        &&
-		       	transform.position.x < spr8.transform.position.x + (spr8.GetBounds().max.x/2) 
+		       	rectSpr.transform.position.x < spr8.transform.position.x + (spr8.GetBounds().max.x/2) 
 			    &&
-		    	transform.position.y < spr8.transform.position.y + (spr8.GetBounds().max.y/2)
+		    	rectSpr.transform.position.y < spr8.transform.position.y + (spr8.GetBounds().max.y/2)
 		        &&
 				!chk8 
 			){	
@@ -942,13 +942,13 @@ public class DragAlphaDECMultiHalf : MonoBehaviour {
 		
 		if(spr9 != null){
 		
-			if(transform.position.x > spr9.transform.position.x + (spr9.GetBounds().min.x/2) 
+			if(rectSpr.transform.position.x > spr9.transform.position.x + (spr9.GetBounds().min.x/2) 
 			    &&
-		    	transform.position.y > spr9.transform.position.y + (spr9.GetBounds().min.y/2)
+		    	rectSpr.transform.position.y > spr9.transform.position.y + (spr9.GetBounds().min.y/2)
 		        &&
-		       	transform.position.x < spr9.transform.position.x + (spr9.GetBounds().max.x/2) 
+		       	rectSpr.transform.position.x < spr9.transform.position.x + (spr9.GetBounds().max.x/2) 
 			    &&
-		    	transform.position.y < spr9.transform.position.y + (spr9.GetBounds().max.y/2)
+		    	rectSpr.transform.position.y < spr9.transform.position.y + (spr9.GetBounds().max.y/2)
 		        &&
 				!chk9 
 			){		
@@ -1408,6 +1408,7 @@ public class DragAlphaDECMultiHalf : MonoBehaviour {
 		if(starsOnAlphaDecrease != null && starsOnAlphaDecrease.isPlaying){
 			starsOnAlphaDecrease.Stop();
 		}
+		isStartParticle = false;
 		
 		if(sound != null)
 			if(sound.isPlaying)
