@@ -102,7 +102,7 @@ public class DragAlphaINCMulti : MonoBehaviour {
 								targetObject.SendMessage(actionName);
 							}
 						} else  {
-									if(rectSpr.transform.position.x != currentposx && rectSpr.transform.position.y != currentposy) {
+									if(rectSpr.transform.position.x != currentposx || rectSpr.transform.position.y != currentposy) {
 								currentposx = rectSpr.transform.position.x;
 								currentposy = rectSpr.transform.position.y;
 							
