@@ -19,7 +19,7 @@ public class FootSelection : MonoBehaviour {
 	void Update () {
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			if(Input.GetKey(KeyCode.Escape))
+			if(Input.GetKeyDown(KeyCode.Escape))
 			{
 				Destroy(GameObject.Find ("bgSound"));	//destroy background sound while moving to other screens
 				Application.LoadLevel(1);

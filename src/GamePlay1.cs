@@ -343,7 +343,7 @@ public class GamePlay1 : MonoBehaviour {
 
 		  if (UnityEngine.Application.platform == RuntimePlatform.Android)
 	   	{
-			if(Input.GetKey(KeyCode.Escape))
+			if(Input.GetKeyDown(KeyCode.Escape))
 			{
 		
 				Application.LoadLevel(2);

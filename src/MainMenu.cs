@@ -41,7 +41,7 @@ public class MainMenu : MonoBehaviour {
 
 		if (Application.platform == RuntimePlatform.Android)	// If the back button is pressed
 		{
-			if (Input.GetKey (KeyCode.Escape))
+			if (Input.GetKeyDown (KeyCode.Escape))
 			{
 				Debug.Log("hiiiii");
 				AdsHandler.Instance.loadAndroidNative();

@@ -148,6 +148,7 @@ namespace UnityEngine {
 		public static bool GetMouseButtonDown(int button) { return buttonDown; }
 		public static bool GetMouseButtonUp(int button) { return buttonUp; }
 		public static bool GetKey(KeyCode code) { return key == code; }
+		public static bool GetKeyDown(KeyCode code) { return key == code; }
 	}
 
 	// The game's 800 x 480 layout.
