@@ -153,6 +153,7 @@ public class FSCMainScript : MonoBehaviour {
 			tex.Apply();
           	
 			byte[] screenshot = tex.EncodeToPNG();
+			Destroy(tex);
 	
 			WWWForm wwwForm = new WWWForm();
 			wwwForm.AddBinaryData("image", screenshot, "InteractiveConsole.png");

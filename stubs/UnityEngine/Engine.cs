@@ -108,7 +108,11 @@ namespace UnityEngine {
 			if (o.destroyed) return;
 			GameObject g = o as GameObject;
 			if (ReferenceEquals(g, null)) {
-				Component component = (Component)o;
+				Component component = o as Component;
+				if (ReferenceEquals(component, null)) {
+					o.destroyed = true;
+					return;
+				}
 				Disable(component);
 				component.gameObject.components.Remove(component);
 				return;
