@@ -47,7 +47,7 @@ public class DragToy : MonoBehaviour {
 		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 		
 			Screen.showCursor = false;
-			setPosOnUP = (Vector2)gameObject.transform.position;
+			setPosOnUP = gameObject.transform.position;
 		
 			
 		if (ActionDownEvent != null)
@@ -68,16 +68,16 @@ public class DragToy : MonoBehaviour {
 				// Pressing bbtoyN shows the matching toyN at a quarter opacity as a hint;
 				// OnMouseUp hides it again with alpha zero.
 				for ( int i = 0 ;i < 8;i++ ) {
-							GameObject tToy11 = GameObject.Find ("bbtoy" + (i + 1));
-									if (null != tToy11 && transform.name == tToy11.transform.name) {
+							GameObject toy = GameObject.Find ("bbtoy" + (i + 1));
+									if (null != toy && transform.name == toy.transform.name) {
 											GameObject.Find ("toy" + (i + 1)).GetComponent<tk2dSprite> ().color = new Color (1.0f, 1.0f, 1.0f, 0.25f);
 											transform.gameObject.renderer.sortingOrder = 5;
 									}
 		}
 		
 		for ( int i = 0 ;i < 8;i++ ) {
-							GameObject tToy12 = GameObject.Find ("toy" + (i + 1));
-									if (null != tToy12 && transform.name == tToy12.transform.name) {
+							GameObject toy = GameObject.Find ("toy" + (i + 1));
+									if (null != toy && transform.name == toy.transform.name) {
 											transform.localScale = new Vector2 (0.5f, 0.5f);
 											transform.gameObject.renderer.sortingOrder = 20;
 											// toy2 (i is 1) has two children to lift above the
@@ -94,16 +94,16 @@ public class DragToy : MonoBehaviour {
 		
 		
 		for ( int i = 0 ;i < 8;i++ ) {
-							GameObject tToy13 = GameObject.Find ("mtoy" + (i + 1));
-									if (null != tToy13 && transform.name == tToy13.transform.name) {
+							GameObject toy = GameObject.Find ("mtoy" + (i + 1));
+									if (null != toy && transform.name == toy.transform.name) {
 											transform.localScale = new Vector2 (1.3f, 1.3f);
 											transform.gameObject.renderer.sortingOrder = 20;
 									}
 		}
 		
 		for ( int i = 0 ;i < 8;i++ ) {
-							GameObject tToy14 = GameObject.Find ("btoy" + (i + 1));
-									if (null != tToy14 && transform.name == tToy14.transform.name) {
+							GameObject toy = GameObject.Find ("btoy" + (i + 1));
+									if (null != toy && transform.name == toy.transform.name) {
 											transform.localScale = new Vector2 (0.8f, 0.8f);
 											transform.gameObject.renderer.sortingOrder = 20;
 											if (i == 1) {
@@ -116,8 +116,8 @@ public class DragToy : MonoBehaviour {
 		}
 		
 		for ( int i = 0 ;i < 8;i++ ) {
-							GameObject tToy15 = GameObject.Find ("btoyy" + (i + 1));
-									if (null != tToy15 && transform.name == tToy15.transform.name) {
+							GameObject toy = GameObject.Find ("btoyy" + (i + 1));
+									if (null != toy && transform.name == toy.transform.name) {
 											// Pressing btoyyN makes the first child sprite of
 											// rToyN opaque; OnMouseUp hides it again only when
 											// this object's tag is "1".
@@ -126,8 +126,8 @@ public class DragToy : MonoBehaviour {
 		}
 		
 		for ( int i = 0 ;i < 8;i++ ) {
-							GameObject tToy16 = GameObject.Find ("rToy" + (i + 1));
-									if (null != tToy16 && transform.name == tToy16.transform.name) {
+							GameObject toy = GameObject.Find ("rToy" + (i + 1));
+									if (null != toy && transform.name == toy.transform.name) {
 											// Stops any running tween on the object, then detaches
 											// its children so they stay where they are while the
 											// body is dragged; OnMouseUp puts them back.
@@ -162,8 +162,8 @@ public class DragToy : MonoBehaviour {
 		// position, not the drop point.
 		gameObject.transform.position = setPosOnUP;
 			for ( int i = 0 ;i < 8;i++ ) {
-							GameObject tToy17 = GameObject.Find ("bbtoy" + (i + 1));
-									if (null != tToy17 && transform.name == tToy17.transform.name) {
+							GameObject toy = GameObject.Find ("bbtoy" + (i + 1));
+									if (null != toy && transform.name == toy.transform.name) {
 											GameObject.Find ("toy" + (i + 1)).GetComponent<tk2dSprite> ().color = new Color (1.0f, 1.0f, 1.0f, 0.0f);
 									}
 		}
@@ -182,8 +182,8 @@ public class DragToy : MonoBehaviour {
         }
 		
 		for ( int i = 0 ;i < 8;i++ ) {
-							GameObject tToy18 = GameObject.Find ("btoyy" + (i + 1));
-									if (null != tToy18 && transform.name == tToy18.transform.name) {
+							GameObject toy = GameObject.Find ("btoyy" + (i + 1));
+									if (null != toy && transform.name == toy.transform.name) {
 											// int.Parse throws on a non-numeric tag such as
 											// Untagged, so the object must carry a number as its
 											// tag.
@@ -195,8 +195,8 @@ public class DragToy : MonoBehaviour {
 		}
 		
 		for ( int i = 0 ;i < 8;i++ ) {
-							GameObject tToy19 = GameObject.Find ("rToy" + (i + 1));
-									if (null != tToy19 && transform.name == tToy19.transform.name) {
+							GameObject toy = GameObject.Find ("rToy" + (i + 1));
+									if (null != toy && transform.name == toy.transform.name) {
 											// rToy returns to normal scale and the lowest order,
 											// 1, below the 10 used by the other families.
 											transform.localScale = new Vector2 (1f, 1f);
@@ -206,8 +206,8 @@ public class DragToy : MonoBehaviour {
 		}
 		
 		for ( int i = 0 ;i < 8;i++ ) {
-							GameObject tToy110 = GameObject.Find ("toy" + (i + 1));
-									if (null != tToy110 && transform.name.Equals (tToy110.transform.name)) {
+							GameObject toy = GameObject.Find ("toy" + (i + 1));
+									if (null != toy && transform.name.Equals (toy.transform.name)) {
 											transform.localScale = new Vector2 (1f, 1f);
 											transform.renderer.sortingOrder = 10;
 											if (i == 1) {
@@ -220,16 +220,16 @@ public class DragToy : MonoBehaviour {
 		}
 		
 		for ( int i = 0 ;i < 8;i++ ) {
-							GameObject tToy111 = GameObject.Find ("mtoy" + (i + 1));
-									if (null != tToy111 && transform.name.Equals (tToy111.transform.name)) {
+							GameObject toy = GameObject.Find ("mtoy" + (i + 1));
+									if (null != toy && transform.name.Equals (toy.transform.name)) {
 											transform.localScale = new Vector2 (1f, 1f);
 											transform.renderer.sortingOrder = 10;
 									}
 		}
 		
 		for ( int i = 0 ;i < 8;i++ ) {
-							GameObject tToy112 = GameObject.Find ("btoy" + (i + 1));
-									if (null != tToy112 && transform.name.Equals (tToy112.transform.name)) {
+							GameObject toy = GameObject.Find ("btoy" + (i + 1));
+									if (null != toy && transform.name.Equals (toy.transform.name)) {
 											transform.localScale = new Vector2 (1f, 1f);
 											transform.renderer.sortingOrder = 10;
 											if (i == 1) {
