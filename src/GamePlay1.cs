@@ -19,7 +19,7 @@ public class GamePlay1 : MonoBehaviour {
 	
 	 private ArrayList tweezerObjects; 
 	 private int tweezerObjDone;
-	 private bool trayVisiblel;
+	 private bool trayVisible;
 	 private bool objPlaced;
 	 public static bool isChange;
 
@@ -93,7 +93,7 @@ public class GamePlay1 : MonoBehaviour {
 			}
 		for(int i = 0;i<4;i++)
 		{
-			GameObject ttt = (GameObject)gemsArray[i];
+			GameObject gem = (GameObject)gemsArray[i];
 			if(sterlizerRect.transform.position.x > GameObject.Find("g"+(i+1)).transform.position.x)
 			{
 				if(sterlizerRect.transform.position.y > GameObject.Find("g"+(i+1)).transform.position.y)
@@ -101,19 +101,19 @@ public class GamePlay1 : MonoBehaviour {
 					if(sterlizerRect.transform.position.x < GameObject.Find("g"+(i+1)+(i+1)).transform.position.x)
 					{
 						if(sterlizerRect.transform.position.y < GameObject.Find("g"+(i+1)+(i+1)).transform.position.y){
-							if(int.Parse(ttt.tag) == 1){								
-								if(ttt.transform.localScale.x<=0.3f)
+							if(int.Parse(gem.tag) == 1){								
+								if(gem.transform.localScale.x<=0.3f)
 								{
-									ttt.transform.localScale = new Vector2(0,0);
-									ttt.tag = "2";
+									gem.transform.localScale = new Vector2(0,0);
+									gem.tag = "2";
 									GameObject.Find("Sparkles").GetComponent<AudioSource>().Play();
-									GameObject.Find("stars").transform.position = ttt.transform.position;
+									GameObject.Find("stars").transform.position = gem.transform.position;
 									GameObject.Find("stars").particleSystem.Play();
 									st_ObjCount++;
 								}
 								else
 								{
-									ttt.transform.localScale = new Vector2(ttt.transform.localScale.x -0.01f,ttt.transform.localScale.y -0.01f);
+									gem.transform.localScale = new Vector2(gem.transform.localScale.x -0.01f,gem.transform.localScale.y -0.01f);
 								}
 
 							}
@@ -126,13 +126,13 @@ public class GamePlay1 : MonoBehaviour {
 
 
 
-			if(!trayVisiblel)
+			if(!trayVisible)
 			{
 				for(int i = 0 ; i<3; i++)
 				{
-					GameObject allpins = (GameObject)tweezerObjects[i];
-					tk2dSprite pinSpr = allpins.GetComponent<tk2dSprite>();
-					if(allpins != null)
+					GameObject tweezerObj = (GameObject)tweezerObjects[i];
+					tk2dSprite pinSpr = tweezerObj.GetComponent<tk2dSprite>();
+					if(tweezerObj != null)
 					{
 
 						if(rectSpr.transform.position.x > GameObject.Find("n"+(i+1)).transform.position.x)
@@ -142,11 +142,11 @@ public class GamePlay1 : MonoBehaviour {
 								if(rectSpr.transform.position.x < GameObject.Find("n"+(i+1)+(i+1)).transform.position.x)
 								{
 									if(rectSpr.transform.position.y < GameObject.Find("n"+(i+1)+(i+1)).transform.position.y){
-										if(int.Parse(allpins.tag) == 1)
+										if(int.Parse(tweezerObj.tag) == 1)
 										{
-											allpins.tag = "" + (int.Parse(allpins.tag) + 100);
-											allpins.transform.localScale = new Vector2(0.7f,0.7f);
-											trayVisiblel = true;
+											tweezerObj.tag = "" + (int.Parse(tweezerObj.tag) + 100);
+											tweezerObj.transform.localScale = new Vector2(0.7f,0.7f);
+											trayVisible = true;
 											isChange = true;
 											isTaskPerforming = true;
 											pinSpr.transform.position = rectSpr.transform.position; 
@@ -167,31 +167,31 @@ public class GamePlay1 : MonoBehaviour {
 				}
 				
 			}
-			if(trayVisiblel)
+			if(trayVisible)
 			{
 
 				for(int i = 0 ; i<3; i++)
 				{
-					GameObject Obj = (GameObject)tweezerObjects[i];
-					if(Obj.transform.position.x > GameObject.Find("traypoin1").transform.position.x)
+					GameObject tweezerObj = (GameObject)tweezerObjects[i];
+					if(tweezerObj.transform.position.x > GameObject.Find("traypoin1").transform.position.x)
 					{
-						if(Obj.transform.position.y > GameObject.Find("traypoin1").transform.position.y)
+						if(tweezerObj.transform.position.y > GameObject.Find("traypoin1").transform.position.y)
 						{
-							if(Obj.transform.position.x < GameObject.Find("traypoin2").transform.position.x)
+							if(tweezerObj.transform.position.x < GameObject.Find("traypoin2").transform.position.x)
 							{
-								if(Obj.transform.position.y < GameObject.Find("traypoin2").transform.position.y){
-									if(int.Parse(Obj.tag) > 100)
+								if(tweezerObj.transform.position.y < GameObject.Find("traypoin2").transform.position.y){
+									if(int.Parse(tweezerObj.tag) > 100)
 									{
 										if(!objPlaced)
 										{
-											Obj.tag = "" + (i+2);
-											Obj.transform.parent = GameObject.Find("tray").transform;
-											Obj.transform.position = GameObject.Find("placePoint").transform.position;
+											tweezerObj.tag = "" + (i+2);
+											tweezerObj.transform.parent = GameObject.Find("tray").transform;
+											tweezerObj.transform.position = GameObject.Find("placePoint").transform.position;
 											isChange = false;
 											isTaskPerforming = false;
 											iTween.MoveTo(GameObject.Find("tray"),iTween.Hash("x",6.180494f,"time",0.5f,"easeType",iTween.EaseType.linear));
 											objPlaced = true;
-											StartCoroutine(postTrayMove(Obj));
+											StartCoroutine(postTrayMove(tweezerObj));
 										}
 
 									}
@@ -217,7 +217,7 @@ public class GamePlay1 : MonoBehaviour {
 							if(int.Parse(GameObject.Find("db1").tag) == 1)
 							{
 								st_ObjCount++;
-								(GameObject.Find("db1").tag) = "2";
+								GameObject.Find("db1").tag = "2";
 								GameObject.Find("Ouch").GetComponent<AudioSource>().Play();
 								GameObject.Find("Sparkles").GetComponent<AudioSource>().Play();
 								GameObject.Find("stars").transform.position = GameObject.Find("dBlood1").transform.position;
@@ -246,7 +246,7 @@ public class GamePlay1 : MonoBehaviour {
 							if(int.Parse(GameObject.Find("db2").tag) == 1)
 							{
 								st_ObjCount++;
-								(GameObject.Find("db2").tag) = "2";
+								GameObject.Find("db2").tag = "2";
 								GameObject.Find("Ouch").GetComponent<AudioSource>().Play();
 								GameObject.Find("Sparkles").GetComponent<AudioSource>().Play();
 								GameObject.Find("stars").transform.position = GameObject.Find("dBlood2").transform.position;
@@ -341,7 +341,7 @@ public class GamePlay1 : MonoBehaviour {
 
 		}
 
-		  if (UnityEngine.Application.platform == RuntimePlatform.Android)
+		  if (Application.platform == RuntimePlatform.Android)
 	   	{
 			if(Input.GetKeyDown(KeyCode.Escape))
 			{
@@ -373,7 +373,7 @@ public class GamePlay1 : MonoBehaviour {
 			GameObject.Find("stars").particleSystem.Play();
 			yield return new WaitForSeconds(0.3f);
 			obj.GetComponent<tk2dSprite>().color = new Color(1,1,1,0);
-			trayVisiblel = false;
+			trayVisible = false;
 			objPlaced = false;
 		}
 
