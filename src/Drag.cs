@@ -61,8 +61,8 @@ public class Drag : MonoBehaviour {
 		
 		void OnMouseDrag() {
 			
-			Vector3 vec2 = new Vector3(Input.mousePosition.x, Input.mousePosition.y,screenPoint.z);
-			Vector3 cursorPosition = Camera.main.ScreenToWorldPoint(vec2) + offset;
+			Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y,screenPoint.z);
+			Vector3 cursorPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 			
 			transform.position = cursorPosition;
 			if (this.ActionMoveEvent != null)

@@ -75,8 +75,7 @@ public class DragAlphaDECMultiHalf : MonoBehaviour {
     
 	void OnMouseDrag() {
 	
-		float x = Input.mousePosition.x;
-		Vector3 curScreenPoint = new Vector3(x , Input.mousePosition.y, screenPoint.z);
+		Vector3 curScreenPoint = new Vector3(Input.mousePosition.x , Input.mousePosition.y, screenPoint.z);
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
         if(gameObject.transform.name == "cube")
 		{
