@@ -68,11 +68,11 @@ public class StickerDialogScene : MonoBehaviour {
 			GameObject itemGO1 = new GameObject("stck");
 			itemGO1.transform.parent=itemGO.transform;
 			itemGO1.AddComponent<DragAlphaIN> ();
-			tk2dSprite coin = itemGO1.AddComponent<tk2dSprite> ();
-			coin.Collection = collection;
-			coin.SetSprite (coin.Collection.GetSpriteIdByName ("item"+GameManager.Instance.i_SelectedSticker));
-			coin.transform.position = new Vector3 (0, 0, 0);
-			coin.SortingOrder=16;
+			tk2dSprite stickerSprite = itemGO1.AddComponent<tk2dSprite> ();
+			stickerSprite.Collection = collection;
+			stickerSprite.SetSprite (stickerSprite.Collection.GetSpriteIdByName ("item"+GameManager.Instance.i_SelectedSticker));
+			stickerSprite.transform.position = new Vector3 (0, 0, 0);
+			stickerSprite.SortingOrder=16;
 			sparkles.particleSystem.Play();
 			sparklesSound.audio.Play(); 
 
@@ -86,8 +86,8 @@ public class StickerDialogScene : MonoBehaviour {
 		dialogBgGO = new GameObject ("bgDialog");
 		dialogCrossGO = new GameObject ("crossDialog");
 
-		dialogBgGO.transform.parent = base.gameObject.transform;
-		dialogCrossGO.transform.parent = base.gameObject.transform;
+		dialogBgGO.transform.parent = gameObject.transform;
+		dialogCrossGO.transform.parent = gameObject.transform;
 
 
 		bgSprite = dialogBgGO.AddComponent<tk2dSprite> ();
@@ -130,7 +130,7 @@ public class StickerDialogScene : MonoBehaviour {
 
 		for (int i=1; i<=rows*cols; i++) {
 			GameObject itemGO = new GameObject (gameObjName + i);
-			itemGO.transform.parent = base.gameObject.transform;
+			itemGO.transform.parent = gameObject.transform;
 			tk2dSprite mSprite = itemGO.AddComponent<tk2dSprite> ();
 
 			Dialogbtn dialogBtn = (Dialogbtn)itemGO.AddComponent("Dialogbtn");
@@ -167,14 +167,14 @@ public class StickerDialogScene : MonoBehaviour {
 			startY=startY -itemHeight -verPad;
 		}
 
-		base.gameObject.transform.Translate (new Vector3 (0f, 0f, 0f));
+		gameObject.transform.Translate (new Vector3 (0f, 0f, 0f));
 	}
 
 	public void destroyChilds(){
-		int mCount = base.gameObject.transform.childCount;
+		int mCount = gameObject.transform.childCount;
 		if (mCount != 0) {
 			for(int k=0;k<mCount;k++){
-				Destroy (base.transform.GetChild(k).gameObject);
+				Destroy (transform.GetChild(k).gameObject);
 				if(ItemList != null){
 					ItemList.Clear();
 				}
