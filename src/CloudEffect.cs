@@ -11,8 +11,8 @@ public class CloudEffect : MonoBehaviour {
 	public float time = 2.5f;
 	
 	bool twist=false;
-	float newPOsx;
-	float newPOsy;
+	float newPosx;
+	float newPosy;
 	
 
 
@@ -31,11 +31,11 @@ public class CloudEffect : MonoBehaviour {
 
 		if(!twist) {
 			twist=true;
-			newPOsx=finalx;
-			newPOsy=finaly;
+			newPosx=finalx;
+			newPosy=finaly;
 			finalx=initialx;
 			finaly=initialy;
-			gameObject.transform.position=new Vector2(newPOsx,newPOsy);
+			gameObject.transform.position=new Vector2(newPosx,newPosy);
 			gameObject.GetComponent<tk2dSprite>().FlipX=!gameObject.GetComponent<tk2dSprite>().FlipX;
 		}
 		else
@@ -43,8 +43,8 @@ public class CloudEffect : MonoBehaviour {
 			twist=false;
 			initialx=finalx;
 			initialy=finaly;
-			finalx=newPOsx;
-			finaly=newPOsy;
+			finalx=newPosx;
+			finaly=newPosy;
 			gameObject.GetComponent<tk2dSprite>().FlipX=!gameObject.GetComponent<tk2dSprite>().FlipX;
 			gameObject.transform.position=new Vector2(initialx,initialy);
 		}
