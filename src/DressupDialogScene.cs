@@ -165,8 +165,8 @@ public class DressupDialogScene : MonoBehaviour {
 		bgSprite.SetSprite(bgSprite.Collection.GetSpriteIdByName("dlg_box"));
 		crossSprite.SetSprite(crossSprite.Collection.GetSpriteIdByName("cross"));
 		
-		Dialogbtn dialogBtn1 = (Dialogbtn) dialogCrossGO.AddComponent("Dialogbtn");
-		dialogBtn1.TouchDown_Click_Event += crossButtonClicked;
+		Dialogbtn dialogBtnCross = (Dialogbtn) dialogCrossGO.AddComponent("Dialogbtn");
+		dialogBtnCross.TouchDown_Click_Event += crossButtonClicked;
 		
 		// The background sits two below sortOrder and the cross one below, so the grid items,
 		// drawn at sortOrder, appear on top.
@@ -196,32 +196,32 @@ public class DressupDialogScene : MonoBehaviour {
 		ItemList = new ArrayList();
 		
 		for(int i=1;i<= rows*cols;i++) {
-			 GameObject g= new GameObject(gameObjName+i+"_03");
-			g.transform.parent = this.gameObject.transform;
+			 GameObject itemGO= new GameObject(gameObjName+i+"_03");
+			itemGO.transform.parent = this.gameObject.transform;
 			
-			tk2dSprite t = g.AddComponent<tk2dSprite>();
-			Dialogbtn dialogBtn = (Dialogbtn) g.AddComponent("Dialogbtn");
+			tk2dSprite mSprite = itemGO.AddComponent<tk2dSprite>();
+			Dialogbtn dialogBtn = (Dialogbtn) itemGO.AddComponent("Dialogbtn");
 			dialogBtn.nameOfParent = i;
 			dialogBtn.TouchDown_Click_Event_with_int_params += clickOnItem;
 			
-			t.Collection = collection;
+			mSprite.Collection = collection;
 			
 			// The index set here is replaced by the name lookup in the SetSprite call below.
-			t.spriteId = i;
+			mSprite.spriteId = i;
 			if(GameManager.Instance.s_DialogObjectName.Equals("wallpaper")) {
-				t.scale = new Vector2(0.7f,0.7f);
+				mSprite.scale = new Vector2(0.7f,0.7f);
 			}
 			
-			t.SetSprite(t.Collection.GetSpriteIdByName(gameObjName+i+"_03"));
+			mSprite.SetSprite(mSprite.Collection.GetSpriteIdByName(gameObjName+i+"_03"));
 			
 			
 			
 			if(GameManager.Instance.s_DialogObjectName.Equals("toppings")) {
-				t.SetSprite(t.Collection.GetSpriteIdByName(gameObjName+i));
+				mSprite.SetSprite(mSprite.Collection.GetSpriteIdByName(gameObjName+i));
 			}
 			
-			t.SortingOrder = sortOrder;
-			ItemList.Add(t);
+			mSprite.SortingOrder = sortOrder;
+			ItemList.Add(mSprite);
 			if(GameManager.Instance.s_DialogObjectName.Equals("toppings")) {
 				
 				
@@ -230,8 +230,8 @@ public class DressupDialogScene : MonoBehaviour {
 		}
 		// Every cell is spaced by the first item's bounds, so the layout assumes all patch sprites
 		// are the same size.
-		float x= ((tk2dSprite)ItemList[0]).GetBounds().size.x;
-		float y= ((tk2dSprite)ItemList[0]).GetBounds().size.y;
+		float itemWidth= ((tk2dSprite)ItemList[0]).GetBounds().size.x;
+		float itemHeight= ((tk2dSprite)ItemList[0]).GetBounds().size.y;
 		
 		for(int j=0; j<rows ; j++) {
 			// Each row restarts at startX and steps right by item width plus horPad; with a width
@@ -243,7 +243,7 @@ public class DressupDialogScene : MonoBehaviour {
 				if( j*cols+i < numberofElements) {
 					((tk2dSprite)ItemList[j*cols+i]).transform.position = new Vector3(xIncrement,startY);
 			
-					 xIncrement += (x + horPad);
+					 xIncrement += (itemWidth + horPad);
 				}else {
 					itemsFinished = true;
 					break;
@@ -252,7 +252,7 @@ public class DressupDialogScene : MonoBehaviour {
 			if(itemsFinished) {
 				break;
 			}
-			startY -=(y + verPad);
+			startY -=(itemHeight + verPad);
 			 
 		}
 		
